@@ -83,9 +83,11 @@ namespace PriroRo
         static HttpClient CreateHttpClient(HttpClientHandler handler, string user, string database)
         {
             var client = new HttpClient(handler);
+            // The server comes from CLOUDANT_URL when it is set, e.g. http://127.0.0.1:5984/.
+            string server = Environment.GetEnvironmentVariable("CLOUDANT_URL") ?? $"https://{user}.cloudant.com/";
             // Trailing slash matters: relative ids like "puzzles" resolve under the database path
             // only when the base ends in '/'.
-            client.BaseAddress = new Uri($"https://{user}.cloudant.com/{database}/");
+            client.BaseAddress = new Uri($"{server}{database}/");
             return client;
         }
 
