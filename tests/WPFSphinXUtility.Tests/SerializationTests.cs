@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
@@ -24,6 +25,21 @@ namespace WPF.SphinX.Utility.Tests
             var written = new MemoryStream();
             helper.Serialize(written, data);
             Assert.Equal(data, helper.Deserialize(new MemoryStream(written.ToArray())));
+        }
+
+        [Fact]
+        public void FailedFileSerializeThrowsAndKeepsTheOldFile()
+        {
+            var helper = new JsonSerializationHelper<List<object>>();
+            string path = Path.GetTempFileName();
+            helper.Serialize(path, new List<object> { "3+5=9" });
+            var looped = new List<object>();
+            looped.Add(looped);
+
+            Assert.ThrowsAny<Exception>(() => helper.Serialize(path, looped));
+            List<object> read = null;
+            helper.Deserialize(path, ref read);
+            Assert.Equal(new List<object> { "3+5=9" }, read);
         }
 
         [Fact]

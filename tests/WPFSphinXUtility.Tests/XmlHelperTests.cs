@@ -19,5 +19,18 @@ namespace WPF.SphinX.Utility.Tests
             Assert.Null(reopened.Get<string>("Missing"));
             Assert.Throws<ArgumentException>(() => reopened.Get<Uri>("PlayerName"));
         }
+
+        [Fact]
+        public void IntIsReadBackAfterReloadAndFilesKeepTheirOwnSettings()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            new XmlHelper(path).Set("CurrentLevel", 7);
+
+            Assert.Equal(7, new XmlHelper(path).Get<int>("CurrentLevel"));
+            new XmlHelper(missing).Set("TotalLevel", 200);
+            Assert.Equal(0, new XmlHelper(missing).Get<int>("CurrentLevel"));
+            Assert.Equal(0, new XmlHelper(path).Get<int>("TotalLevel"));
+        }
     }
 }

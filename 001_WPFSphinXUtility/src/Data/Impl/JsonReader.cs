@@ -7,8 +7,10 @@ namespace WPF.SphinX.Utility.Data.Impl
     {
         public string Read(string jsonFilePath)
         {
-            var sr = new StreamReader(jsonFilePath, Encoding.Default);
-            return sr.ReadToEnd();
+            using (var sr = new StreamReader(jsonFilePath, Encoding.Default))
+            {
+                return sr.ReadToEnd();
+            }
         }
     }
 }

@@ -15,7 +15,7 @@ namespace WPF.SphinX.Utility.Serialization.Impl
 
         private static JsonSerializerSettings _setting = new JsonSerializerSettings
         {
-            TypeNameHandling = TypeNameHandling.Auto,
+            TypeNameHandling = TypeNameHandling.None,
             TypeNameAssemblyFormat = FormatterAssemblyStyle.Full
         };
 
@@ -26,12 +26,13 @@ namespace WPF.SphinX.Utility.Serialization.Impl
         /// <param name="data"></param>
         public void Serialize(string fileName, T data)
         {
+            // Serialized before the file is opened, so a failure leaves the old file as it was
+            var json = JsonConvert.SerializeObject(data, Formatting.Indented, _setting);
+
             using (Stream sw = File.Open(fileName, FileMode.Create))
             {
                 try
                 {
-                    var json = JsonConvert.SerializeObject(data, Formatting.Indented, _setting);
-
                     using (TextWriter tw = new StreamWriter(sw))
                     {
                         tw.Write(json);
@@ -39,9 +40,11 @@ namespace WPF.SphinX.Utility.Serialization.Impl
                 }
                 catch (InvalidOperationException)
                 {
+                    throw;
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
@@ -86,6 +89,7 @@ namespace WPF.SphinX.Utility.Serialization.Impl
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

@@ -8,7 +8,7 @@ namespace WPF.SphinX.Utility.Xml.Impl
     /// </summary>
     public class XmlHelper : IXmlHelper
     {
-        public static SerializableDictionary<string, object> configs;
+        public SerializableDictionary<string, object> configs;
 
         protected ISerializationHelper<SerializableDictionary<string, object>> serializationHelper;
         private string configFilePath;
@@ -56,9 +56,13 @@ namespace WPF.SphinX.Utility.Xml.Impl
         {
             if (configs.ContainsKey(field))
             {
-                if (!(configs[field] is T))
+                object value = configs[field];
+                // JSON gives numbers back as long or double, so a reloaded number is converted to T
+                if (!(value is T) && (value is long || value is double) && typeof(T).IsPrimitive)
+                    value = System.Convert.ChangeType(value, typeof(T));
+                if (!(value is T))
                     throw new System.ArgumentException("配置类型不匹配");
-                return (T)configs[field];
+                return (T)value;
             }
             return default(T); // 返回类型的默认值，引用类型返回null，int返回0
         }
