@@ -37,7 +37,7 @@ namespace WPF_MatchPuzzle.Common
             windows.Title = "火柴杆智力游戏";
 
             var ib = new ImageBrush();
-            ib.ImageSource = new BitmapImage(new Uri(string.Format("{0}bg.jpg", Consts.AppImagePath), UriKind.Relative));
+            ib.ImageSource = new BitmapImage(new Uri(string.Format("{0}bg.jpg", Consts.AppImagePath), UriKind.Absolute));
             windows.Background = ib;
         }
     }

@@ -29,7 +29,7 @@ namespace WPF_MatchPuzzle.Common
             mediaPlayer = new MediaPlayer();
             this.mediaPlayer.Open(new Uri(
                 string.Format("{0}Resource\\bgmusic.mp3", WPF_MatchPuzzle.Common.Consts.AppStartupPath)
-                , UriKind.Relative));
+                , UriKind.Absolute));
             mediaPlayer.Play();
             mediaPlayer.MediaEnded += mediaPlayer_MediaEnded;
         }
@@ -40,6 +40,7 @@ namespace WPF_MatchPuzzle.Common
         /// </summary>
         void mediaPlayer_MediaEnded(object sender, EventArgs e)
         {
+            this.mediaPlayer.Position = TimeSpan.Zero;
             this.mediaPlayer.Play();
         }
     }

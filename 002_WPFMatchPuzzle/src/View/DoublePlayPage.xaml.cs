@@ -65,9 +65,12 @@ namespace WPF_MatchPuzzle.View
 
         /// <summary>
         /// true means the left player won; the right panel always gets the opposite result.
+        /// While a result is on screen the round is over, so a later finish or give-up is ignored.
         /// </summary>
         public void ShowResult(bool result)
         {
+            if (timer.IsEnabled)
+                return;
             this.tbKey1.Visibility = System.Windows.Visibility.Visible;
             this.tbKey2.Visibility = System.Windows.Visibility.Visible;
             this.ctrlResultLeft.Visibility = System.Windows.Visibility.Visible;
