@@ -44,7 +44,7 @@ namespace WPF_MatchPuzzle.Model
                 }
             }
         }
-        public string Describtion { get; set; }
+        public string Description { get; set; }
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         public void NotifyPropertyChanged(string propertyName)

@@ -17,11 +17,11 @@ namespace PriroRo
     {
         HttpClient client;
 
-        public CloudantHelper(string dataBase, string userName, string pad)
+        public CloudantHelper(string dataBase, string userName, string password)
         {
             HttpClientHandler handler = new HttpClientHandler
             {
-                Credentials = new NetworkCredential(userName, pad)
+                Credentials = new NetworkCredential(userName, password)
             };
 
             client = CreateHttpClient(handler, userName, dataBase);

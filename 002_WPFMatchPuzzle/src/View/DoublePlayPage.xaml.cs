@@ -37,7 +37,7 @@ namespace WPF_MatchPuzzle.View
             ctrlNumberPuzzle1.Init(level);
             // The answer is filled in now but tbKey1 stays collapsed until ShowResult reveals it.
             tbKey1.Text = ctrlNumberPuzzle1.viewModel.LevelInfo.Solution;//显示答案
-            ctrlNumberPuzzle2.FinishAction = RigthSuccess;
+            ctrlNumberPuzzle2.FinishAction = RightSuccess;
             ctrlNumberPuzzle2.Init(level);
             tbKey2.Text = ctrlNumberPuzzle2.viewModel.LevelInfo.Solution;//显示答案
         }
@@ -53,7 +53,7 @@ namespace WPF_MatchPuzzle.View
             #endregion
             
         }
-        private void RigthSuccess()
+        private void RightSuccess()
         {
             #region 监测到交换
             this.Dispatcher.BeginInvoke(new Action(() =>

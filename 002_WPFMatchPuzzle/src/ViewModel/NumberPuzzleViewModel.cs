@@ -38,7 +38,7 @@ namespace WPF_MatchPuzzle.ViewModel
         /// <summary>
         /// 第二个数的火柴列表
         /// </summary>
-        public List<Image> SecondTwoImageList = new List<Image>();
+        public List<Image> SecondNumberImageList = new List<Image>();
 
         /// <summary>
         /// 结果的火柴列表
@@ -86,13 +86,13 @@ namespace WPF_MatchPuzzle.ViewModel
                 Consts.AppStartupPath)
                 );
 
-            CloudantHelper h = new CloudantHelper("matchpuzzle", "example-user", "<password>");
+            CloudantHelper cloudantHelper = new CloudantHelper("matchpuzzle", "example-user", "<password>");
 
-            NumberPuzzleCollection class2 = h.ReadTable<NumberPuzzleCollection>("puzzles");
+            NumberPuzzleCollection puzzleCollection = cloudantHelper.ReadTable<NumberPuzzleCollection>("puzzles");
 
             // If the read fails, ReadTable returns an empty collection, and Data may be null,
             // making the level lookup throw.
-            this.numberPuzzleList = class2.Data;
+            this.numberPuzzleList = puzzleCollection.Data;
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace WPF_MatchPuzzle.ViewModel
             LevelInfo.TotalMove = Convert.ToInt32(dto.Move);
             LevelInfo.Level = level;
             LevelInfo.FreeMatch = 0;
-            LevelInfo.Describtion
+            LevelInfo.Description
                 = string.Format("移动{0}根火柴，来纠正这个等式", LevelInfo.TotalMove);
         }
 
@@ -124,7 +124,7 @@ namespace WPF_MatchPuzzle.ViewModel
             // and 4 must be single digits.
             char[] arrQuestion = LevelInfo.Question.ToCharArray();
             SetNumber(FirstNumberImageList, numberDic[Convert.ToInt32(arrQuestion[0].ToString())]);
-            SetNumber(SecondTwoImageList, numberDic[Convert.ToInt32(arrQuestion[2].ToString())]);
+            SetNumber(SecondNumberImageList, numberDic[Convert.ToInt32(arrQuestion[2].ToString())]);
             SetNumber(ResultImageList, numberDic[Convert.ToInt32(arrQuestion[4].ToString())]);
             SetOperation(OperationImageList, operationDic[arrQuestion[1] == '+' ? 0 : 1]);
         }
@@ -176,20 +176,20 @@ namespace WPF_MatchPuzzle.ViewModel
         public bool IsFinished()
         {
             var firstNumber = GetNumber(FirstNumberImageList);
-            var secodnNumber = GetNumber(SecondTwoImageList);
+            var secondNumber = GetNumber(SecondNumberImageList);
             var resultNumber = GetNumber(ResultImageList);
 
             // A digit whose segments match no known pattern yields -1, so the equation cannot be
             // solved yet.
-            if (firstNumber == -1 || secodnNumber == -1 || resultNumber == -1)
+            if (firstNumber == -1 || secondNumber == -1 || resultNumber == -1)
             {
                 return false;
             }
             //解的公式
             //第一个数字＋第二个数字
-            if (GetOpeartion().ToString() == "+")
+            if (GetOperation().ToString() == "+")
             {
-                if (firstNumber + secodnNumber == resultNumber)
+                if (firstNumber + secondNumber == resultNumber)
                 {
                     return true;
                 }
@@ -198,7 +198,7 @@ namespace WPF_MatchPuzzle.ViewModel
             else
             {
                 // Results are single digits 0-9, so a difference below zero can never match.
-                if (firstNumber - secodnNumber == resultNumber)
+                if (firstNumber - secondNumber == resultNumber)
                 {
                     return true;
                 }
@@ -210,7 +210,7 @@ namespace WPF_MatchPuzzle.ViewModel
         ///int类型的加号减号 转化为string类型的字符
         /// </summary>
         /// <returns></returns>
-        private string GetOpeartion()
+        private string GetOperation()
         {
             System.Text.StringBuilder array_temp = new StringBuilder();
             foreach (Image i in this.OperationImageList)

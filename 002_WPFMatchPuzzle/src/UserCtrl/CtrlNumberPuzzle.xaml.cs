@@ -62,13 +62,13 @@ namespace WPF_MatchPuzzle.UserCtrl
             viewModel.FirstNumberImageList.Add(img16);
             viewModel.FirstNumberImageList.Add(img17);
 
-            viewModel.SecondTwoImageList.Add(img21);
-            viewModel.SecondTwoImageList.Add(img22);
-            viewModel.SecondTwoImageList.Add(img23);
-            viewModel.SecondTwoImageList.Add(img24);
-            viewModel.SecondTwoImageList.Add(img25);
-            viewModel.SecondTwoImageList.Add(img26);
-            viewModel.SecondTwoImageList.Add(img27);
+            viewModel.SecondNumberImageList.Add(img21);
+            viewModel.SecondNumberImageList.Add(img22);
+            viewModel.SecondNumberImageList.Add(img23);
+            viewModel.SecondNumberImageList.Add(img24);
+            viewModel.SecondNumberImageList.Add(img25);
+            viewModel.SecondNumberImageList.Add(img26);
+            viewModel.SecondNumberImageList.Add(img27);
 
             viewModel.ResultImageList.Add(img31);
             viewModel.ResultImageList.Add(img32);

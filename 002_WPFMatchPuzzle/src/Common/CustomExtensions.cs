@@ -6,7 +6,7 @@ using System.Windows.Media.Imaging;
 
 namespace WPF_MatchPuzzle.Common
 {
-    public static class CustomExternsions
+    public static class CustomExtensions
     {
         /// <summary>
         /// Makes the window a borderless, non-resizable cover of the whole primary screen at the
