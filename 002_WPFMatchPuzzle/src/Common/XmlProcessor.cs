@@ -23,7 +23,7 @@ namespace WPF_MatchPuzzle.Common
             {
                 var xmlTree = XDocument.Load(stream);
                 // A missing element makes Element return null and .Value throw.
-                return xmlTree.Root.Element(String.Format("{0}", elementName)).Value;
+                return xmlTree.Root.Element(elementName).Value;
             }
         }
         /// <summary>
@@ -36,7 +36,7 @@ namespace WPF_MatchPuzzle.Common
             using (Stream stream = File.Open(fileName, FileMode.Open, FileAccess.ReadWrite))
             {
                 var xmlTree = XDocument.Load(stream);
-                xmlTree.Root.Element(String.Format("{0}", elementName)).Value = value;
+                xmlTree.Root.Element(elementName).Value = value;
                 // Truncating before Save is required; otherwise a shorter document would leave old
                 // bytes at the end of the file.
                 stream.SetLength(0);

@@ -34,7 +34,6 @@ namespace PriroRo
         /// </summary>
         public void CreateOrUpdateTable<T>(string tableName, T doc)
         {
-            string serializedObject = JsonConvert.SerializeObject(doc);
             Update(tableName, doc);
         }
 
@@ -52,8 +51,7 @@ namespace PriroRo
             {
                 // For reference types default(T) is null, so this falls back to new T(); value
                 // types return their default.
-                T result = default(T) != null ? default(T) : new T();
-                return result;
+                return default(T) != null ? default(T) : new T();
             }
 
         }

@@ -55,7 +55,7 @@ namespace WPF_MatchPuzzle.View
         /// </summary>
         public void Load()
         {
-            viewModel = new SelectViewModel(); ;
+            viewModel = new SelectViewModel();
             this.ListItems();
         }
 

@@ -187,7 +187,7 @@ namespace WPF_MatchPuzzle.ViewModel
             }
             //解的公式
             //第一个数字＋第二个数字
-            if (GetOperation().ToString() == "+")
+            if (GetOperation() == "+")
             {
                 if (firstNumber + secondNumber == resultNumber)
                 {
