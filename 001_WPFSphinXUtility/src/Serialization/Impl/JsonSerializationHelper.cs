@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.Serialization.Formatters;
 using Newtonsoft.Json;
 
 namespace WPF.SphinX.Utility.Serialization.Impl
@@ -15,8 +14,7 @@ namespace WPF.SphinX.Utility.Serialization.Impl
 
         private static JsonSerializerSettings _setting = new JsonSerializerSettings
         {
-            TypeNameHandling = TypeNameHandling.None,
-            TypeNameAssemblyFormat = FormatterAssemblyStyle.Full
+            TypeNameHandling = TypeNameHandling.None
         };
 
         /// <summary>
@@ -31,20 +29,9 @@ namespace WPF.SphinX.Utility.Serialization.Impl
 
             using (Stream sw = File.Open(fileName, FileMode.Create))
             {
-                try
+                using (TextWriter tw = new StreamWriter(sw))
                 {
-                    using (TextWriter tw = new StreamWriter(sw))
-                    {
-                        tw.Write(json);
-                    }
-                }
-                catch (InvalidOperationException)
-                {
-                    throw;
-                }
-                catch (Exception)
-                {
-                    throw;
+                    tw.Write(json);
                 }
             }
         }
@@ -78,18 +65,11 @@ namespace WPF.SphinX.Utility.Serialization.Impl
         /// <param name="data"></param>
         public void Serialize(Stream stream, T data)
         {
-            try
-            {
-                var json = JsonConvert.SerializeObject(data, Formatting.Indented, _setting);
+            var json = JsonConvert.SerializeObject(data, Formatting.Indented, _setting);
 
-                using (TextWriter tw = new StreamWriter(stream))
-                {
-                    tw.Write(json);
-                }
-            }
-            catch (Exception)
+            using (TextWriter tw = new StreamWriter(stream))
             {
-                throw;
+                tw.Write(json);
             }
         }
 
